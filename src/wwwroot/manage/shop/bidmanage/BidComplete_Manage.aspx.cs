@@ -6,10 +6,10 @@ using System.Web.UI;
 using System.Web.UI.WebControls;
 using System.Web.UI.WebControls.WebParts;
 using System.Web.UI.HtmlControls;
-using ZoomLa.Common;
+using EvreTix.Common;
 using System.IO;
-using ZoomLa.BLL;
-using ZoomLa.Model;
+using EvreTix.BLL;
+using EvreTix.Model;
 
 /*      回戳竞拍管理      */
 
@@ -28,7 +28,7 @@ public partial class manage_Shop_BidComplete_Manage : CustomerPageAction
     protected void Page_Load(object sender, EventArgs e)
     {
         badmin.CheckIsLogin();
-        ZoomLa.Common.function.AccessRulo();
+        EvreTix.Common.function.AccessRulo();
         BindDataSource();
         if (!IsPostBack)
         {
@@ -366,9 +366,9 @@ public partial class manage_Shop_BidComplete_Manage : CustomerPageAction
     }
     #region 板块xml的新增编辑
     //读取文件，如果ID相等，修改其他信息，如果没有，追加新纪录
-    private void EditCompeteXML(ZoomLa.Components.M_CompeteXml mcomplete)
+    private void EditCompeteXML(EvreTix.Components.M_CompeteXml mcomplete)
     {
-        string filePath = ZoomLa.Components.SiteConfig.SiteMapath() + "Action/ActionXml/Directory.config";
+        string filePath = EvreTix.Components.SiteConfig.SiteMapath() + "Action/ActionXml/Directory.config";
         if (FileSystemObject.IsExist(filePath, FsoMethod.File))
         {
             DataSet ds_Complete = FileSystemObject.ReadXML(filePath, "AcitionList");
@@ -457,8 +457,8 @@ public partial class manage_Shop_BidComplete_Manage : CustomerPageAction
         M_Compete model = bcompete.GetSelect(cid);
         if (model != null && model.ID > 0)
         {
-            ZoomLa.Components.M_CompeteXml mcompete = new ZoomLa.Components.M_CompeteXml();
-            ZoomLa.Model.M_Product mitem = bll.GetproductByid(model.ShopId);
+            EvreTix.Components.M_CompeteXml mcompete = new EvreTix.Components.M_CompeteXml();
+            EvreTix.Model.M_Product mitem = bll.GetproductByid(model.ShopId);
             if (mitem != null && mitem.ID > 0)
             {
                 mcompete.ShopId = mitem.ID;
@@ -527,7 +527,7 @@ public partial class manage_Shop_BidComplete_Manage : CustomerPageAction
         return "-";
         
     }
-    private void SavaXml(ZoomLa.Components.M_CompeteXml comptexmlinfo, string filePath)
+    private void SavaXml(EvreTix.Components.M_CompeteXml comptexmlinfo, string filePath)
     {
         DataSet ds = new DataSet("M_CompeteXml");
         DataTable xmldt = new DataTable();
