@@ -111,7 +111,7 @@ public partial class manage_Shop_BidComplete_Manage : CustomerPageAction
             currPage = 1;
         }
 
-        int iQuicksouch = DataConverter.CLng(Request.Form.Get("quicksouch"));
+        int iQuicksouch = DataConverter.CLng(Request.Form.Get("quicksouch") ?? Request.QueryString.Get("quicksouch"));
         quicksouch.Text = (iQuicksouch == -1) ? "0" : iQuicksouch.ToString();
         string key = Server.HtmlEncode(Request.QueryString.Get("key"));
         souchkey.Text = key;

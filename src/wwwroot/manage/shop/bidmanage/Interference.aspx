@@ -1,4 +1,17 @@
-<%@ Page Language="C#" AutoEventWireup="true" EnableEventValidation="false" Inherits="manage_Shop_Interference" %>
+<%@ Page Language="C#" AutoEventWireup="true" Inherits="manage_Shop_Interference" %>
+<script runat="server">
+    // 按会员ID把会员加入调控用户列表（选中），保存时随列表提交
+    protected void btnAddUser_Click(object sender, EventArgs e)
+    {
+        EvreTix.Model.M_UserInfo user = new EvreTix.BLL.B_User().GetUserByUserID(EvreTix.Common.DataConverter.CLng(txtUserID.Text));
+        if (user.UserID > 0 && ListBox1.Items.FindByValue(user.UserID.ToString()) == null)
+        {
+            ListItem item = new ListItem(user.UserName, user.UserID.ToString());
+            item.Selected = true;
+            ListBox1.Items.Add(item);
+        }
+    }
+</script>
 <!DOCTYPE html>
 <html>
 <head><meta charset="utf-8" /><title>干扰设置</title></head>
@@ -10,7 +23,7 @@
                 <asp:ListItem Value="1">关闭</asp:ListItem><asp:ListItem Value="2">按人数</asp:ListItem><asp:ListItem Value="3">按金额</asp:ListItem><asp:ListItem Value="4">按秒数</asp:ListItem>
             </asp:RadioButtonList></td></tr>
             <tr id="t1" runat="server"><td>调控用户</td><td><asp:ListBox ID="ListBox1" runat="server" SelectionMode="Multiple" Rows="5" />
-                用户ID：<input type="text" id="newUser" size="6" /><input type="button" value="添加" onclick="var v=document.getElementById('newUser').value;if(/^\d+$/.test(v)){var o=new Option(v,v,true,true);document.getElementById('ListBox1').add(o);}" /></td></tr>
+                会员ID：<asp:TextBox ID="txtUserID" runat="server" Width="50" /><asp:Button ID="btnAddUser" runat="server" Text="添加" OnClick="btnAddUser_Click" /></td></tr>
             <tr id="t2" runat="server"><td>干扰次数</td><td><asp:TextBox ID="Times" runat="server" />
                 <table>
                     <tr id="pnum" runat="server"><td>人数</td><td><asp:TextBox ID="txt_Pnum" runat="server" /></td></tr>

@@ -144,10 +144,10 @@ public partial class manage_Shop_BidManage_ShowBuyer : CustomerPageAction
                     Nextpage.Enabled = true;
                 }
 
-                Toppage.Text = "<a href=?Currentpage=0&txtPage=" + pds.PageSize + "&NodeID=" + NodeID + ">首页</a>";
+                Toppage.Text = "<a href=?Currentpage=0&txtPage=" + pds.PageSize + "&NodeID=" + NodeID + "&cid=" + cid + ">首页</a>";
                 if (Nextpage.Enabled == true)
                 {
-                    Nextpage.Text = "<a href=?Currentpage=" + nextpage + "&NodeID=" + NodeID + "&txtPage=" + pds.PageSize + ">上一页</a>";
+                    Nextpage.Text = "<a href=?Currentpage=" + nextpage + "&NodeID=" + NodeID + "&cid=" + cid + "&txtPage=" + pds.PageSize + ">上一页</a>";
                 }
                 else
                 {
@@ -155,13 +155,13 @@ public partial class manage_Shop_BidManage_ShowBuyer : CustomerPageAction
                 }
                 if (Downpage.Enabled == true)
                 {
-                    Downpage.Text = "<a href=?Currentpage=" + downpage + "&txtPage=" + pds.PageSize + "&NodeID=" + NodeID + ">下一页</a>";
+                    Downpage.Text = "<a href=?Currentpage=" + downpage + "&txtPage=" + pds.PageSize + "&NodeID=" + NodeID + "&cid=" + cid + ">下一页</a>";
                 }
                 else
                 {
                     Downpage.Text = "下一页";
                 }
-                Endpage.Text = "<a href=?Currentpage=" + endpage + "&txtPage=" + pds.PageSize + "&NodeID=" + NodeID + "   >尾页</a>";
+                Endpage.Text = "<a href=?Currentpage=" + endpage + "&txtPage=" + pds.PageSize + "&NodeID=" + NodeID + "&cid=" + cid + "   >尾页</a>";
                 Nowpage.Text = Currentpage.ToString();
                 this.PageSize.Text = pagecount.ToString();
                 this.txtPage.Text = pds.PageSize.ToString();
