@@ -80,7 +80,8 @@ namespace BidManage.Tests
 
         public void Dispose()
         {
-            Process.Start("kill", "-TERM -" + process.Id).WaitForExit();
+            // bash's own kill: it takes a negative process group ID as that group
+            Process.Start("bash", "-c \"kill -TERM -- -" + process.Id + "\"").WaitForExit();
             process.WaitForExit(10000);
             Directory.Delete(WebRoot, true);
             File.Delete(WebRoot + ".log");
@@ -121,9 +122,10 @@ namespace BidManage.Tests
             return Post("txtName", name, "txtPassword", password, "btnLogin", "登录");
         }
 
+        /// <summary>Gets a path from the site root, a page of the bid-management folder, or a query of the current page.</summary>
         public string Get(string path)
         {
-            return Read(http.GetAsync(path.StartsWith("/") ? path : Pages + path).Result);
+            return Read(http.GetAsync(path.StartsWith("?") ? Url.Split('?')[0] + path : path.StartsWith("/") ? path : Pages + path).Result);
         }
 
         /// <summary>Posts the current page back: its fields, with the given name/value pairs set (a null value leaves the field out).</summary>
