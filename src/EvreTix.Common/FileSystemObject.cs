@@ -1,4 +1,3 @@
-using System;
 using System.Data;
 using System.IO;
 using System.Web;
@@ -7,7 +6,6 @@ namespace EvreTix.Common
 {
     public enum FsoMethod
     {
-        Folder,
         File
     }
 
@@ -15,19 +13,12 @@ namespace EvreTix.Common
     {
         public static bool IsExist(string path, FsoMethod method)
         {
-            return method == FsoMethod.File ? File.Exists(path) : Directory.Exists(path);
+            return File.Exists(path);
         }
 
         public static void Delete(string path, FsoMethod method)
         {
-            if (method == FsoMethod.File)
-            {
-                File.Delete(path);
-            }
-            else
-            {
-                Directory.Delete(path, true);
-            }
+            File.Delete(path);
         }
 
         /// <summary>

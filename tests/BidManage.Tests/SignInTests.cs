@@ -1,3 +1,4 @@
+using System.IO;
 using Xunit;
 
 namespace BidManage.Tests
@@ -51,6 +52,26 @@ namespace BidManage.Tests
             Assert.Contains("竞拍商品管理", second.Text);
             first.Get("BidComplete_Manage.aspx");
             Assert.Contains("/stubs/Login.aspx", first.Url);
+        }
+
+        [Fact]
+        public void AddressesOutsideTheAllowedListAreTurnedAway()
+        {
+            string config = site.PathOf("Config/Site.config");
+            string original = File.ReadAllText(config);
+            try
+            {
+                File.WriteAllText(config, original.Replace("<AllowIP></AllowIP>", "<AllowIP>192.0.2.1</AllowIP>"));
+                Browser browser = Browser.Admin(site);
+                Assert.Equal(" 错误 您的IP地址不允许访问后台 ", browser.Text);
+                File.WriteAllText(config, original.Replace("<AllowIP></AllowIP>", "<AllowIP>192.0.2.1,127.0.0.1</AllowIP>"));
+                browser.Get("CompleteGuid.aspx");
+                Assert.Contains("EvreTix 商城", browser.Text);
+            }
+            finally
+            {
+                File.WriteAllText(config, original);
+            }
         }
     }
 }
