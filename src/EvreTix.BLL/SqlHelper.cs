@@ -85,11 +85,19 @@ namespace EvreTix.BLL
         }
 
         /// <summary>
+        /// 模型中除主键外的属性，即要写入的列
+        /// </summary>
+        private static PropertyInfo[] Columns(object model, string key)
+        {
+            return model.GetType().GetProperties().Where(p => p.Name != key).ToArray();
+        }
+
+        /// <summary>
         /// 插入模型（主键除外的全部属性），返回新记录的ID
         /// </summary>
         public static int Insert(string table, string key, object model)
         {
-            PropertyInfo[] props = model.GetType().GetProperties().Where(p => p.Name != key).ToArray();
+            PropertyInfo[] props = Columns(model, key);
             string sql = "INSERT INTO " + table + " (" + string.Join(",", props.Select(p => p.Name))
                 + ") VALUES (" + string.Join(",", props.Select((p, i) => "@p" + i)) + "); SELECT last_insert_rowid();";
             return Convert.ToInt32(ExecuteScalar(sql, props.Select(p => p.GetValue(model)).ToArray()));
@@ -100,7 +108,7 @@ namespace EvreTix.BLL
         /// </summary>
         public static bool Update(string table, string key, object model)
         {
-            PropertyInfo[] props = model.GetType().GetProperties().Where(p => p.Name != key).ToArray();
+            PropertyInfo[] props = Columns(model, key);
             object[] args = props.Select(p => p.GetValue(model)).Concat(new[] { model.GetType().GetProperty(key).GetValue(model) }).ToArray();
             string sql = "UPDATE " + table + " SET " + string.Join(",", props.Select((p, i) => p.Name + "=@p" + i))
                 + " WHERE " + key + "=@p" + props.Length;

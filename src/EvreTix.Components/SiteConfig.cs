@@ -10,12 +10,16 @@ namespace EvreTix.Components
     {
         public static SiteInfo SiteInfo
         {
-            get { return new SiteInfo { SiteName = Read("SiteInfo/SiteName") }; }
+            get { return new SiteInfo { SiteName = Read(Load(), "SiteInfo/SiteName") }; }
         }
 
         public static SiteOption SiteOption
         {
-            get { return new SiteOption { ManageDir = Read("SiteOption/ManageDir"), AllowIP = Read("SiteOption/AllowIP") }; }
+            get
+            {
+                XmlDocument doc = Load();
+                return new SiteOption { ManageDir = Read(doc, "SiteOption/ManageDir"), AllowIP = Read(doc, "SiteOption/AllowIP") };
+            }
         }
 
         /// <summary>
@@ -27,10 +31,15 @@ namespace EvreTix.Components
             return path.EndsWith("/") ? path : path + "/";
         }
 
-        private static string Read(string xpath)
+        private static XmlDocument Load()
         {
             XmlDocument doc = new XmlDocument();
             doc.Load(SiteMapath() + "Config/Site.config");
+            return doc;
+        }
+
+        private static string Read(XmlDocument doc, string xpath)
+        {
             XmlNode node = doc.SelectSingleNode("SiteConfig/" + xpath);
             return node == null ? "" : node.InnerText;
         }

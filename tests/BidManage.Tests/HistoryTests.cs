@@ -1,7 +1,6 @@
 using System.Data;
 using System.IO;
 using System.Linq;
-using System.Text.RegularExpressions;
 using EvreTix.BLL;
 using Xunit;
 
@@ -34,7 +33,7 @@ namespace BidManage.Tests
             Assert.Contains("页次： 2 / 2 页", browser.Text);
             browser.Post(browser.Row(ids[0]) + "$chkSel", "on", "BtnDelete", "删除选中");
             Assert.Equal(ids[0], new B_Compete().GetSelect(ids[0]).ID);
-            browser.Get(Regex.Match(browser.Body, "<a href=(\\?Currentpage=0[^>]*)>首页").Groups[1].Value.Replace("&amp;", "&"));
+            browser.Follow("?Currentpage=0", "首页");
             Assert.Contains("页次： 1 / 2 页", browser.Text);
             browser.PostBack(browser.Row(ids[2]) + "$add");
             Assert.EndsWith("BidComplete_Modify.aspx?ModelID=1&NodeID=401&cid=" + ids[2] + "&Type=1", browser.Url);
@@ -59,7 +58,7 @@ namespace BidManage.Tests
             Assert.Contains("共 3 条", browser.Text);
             Assert.Contains("zhangsan 出价表 103", browser.Text);
             Assert.Contains("lisi 出价表 102", browser.Text);
-            browser.Get(Regex.Match(browser.Body, "<a href=(\\?Currentpage=2[^>]*)>下一页").Groups[1].Value.Replace("&amp;", "&"));
+            browser.Follow("?Currentpage=2", "下一页");
             Assert.Contains("zhangsan 出价表 101", browser.Text);
             Assert.DoesNotContain("102", browser.Text);
 

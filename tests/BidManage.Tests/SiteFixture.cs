@@ -128,6 +128,14 @@ namespace BidManage.Tests
             return Read(http.GetAsync(path.StartsWith("?") ? Url.Split('?')[0] + path : path.StartsWith("/") ? path : Pages + path).Result);
         }
 
+        /// <summary>Follows the page's link whose address starts with start and whose text is text.</summary>
+        public string Follow(string start, string text)
+        {
+            Match m = Regex.Match(Body, "<a href=(" + Regex.Escape(start) + "[^>]*)>" + text + "</a>");
+            Assert.True(m.Success, "no link " + text);
+            return Get(WebUtility.HtmlDecode(m.Groups[1].Value));
+        }
+
         /// <summary>Posts the current page back: its fields, with the given name/value pairs set (a null value leaves the field out).</summary>
         public string Post(params string[] changes)
         {
