@@ -22,7 +22,7 @@ namespace BidManage.Tests
         public static int[] Items(int node, string name, params int[] states)
         {
             SqlHelper.ExecuteNonQuery("INSERT OR IGNORE INTO Nodes (NodeID, NodeName, IsShop, ContentModel) VALUES (@p0, @p1, 1, '1')", node, "节点" + node);
-            int product = SqlHelper.Insert("Products", "ID", new M_Product { NodeID = node, Proname = name });
+            int product = SqlHelper.Insert("Products", "ID", new M_Product { NodeID = node, FirstNodeID = 1, Proname = name });
             return states.Select(s => new B_Compete().GetInsert(new M_Compete { NodeID = node, ShopId = product, ComState = s, ModeID = 1, CompeteXmlName = "/UploadFiles/xml/" + node + "-" + s + ".xml" })).ToArray();
         }
 
@@ -61,6 +61,13 @@ namespace BidManage.Tests
             Assert.Contains("金表 固定机制 正在竞拍", browser.Text);
             browser.Get("BidComplete_Manage.aspx?NodeID=301&Currentpage=2&quicksouch=1&txtPage=1");
             Assert.Contains("共 1 条", browser.Text);
+            Items(306, "玉 表", 1, 1);
+            Items(306, "玉镯", 1);
+            browser.Get("BidComplete_Manage.aspx?NodeID=306&txtPage=1&key=玉 表");
+            browser.Follow("?Currentpage=2", "下一页");
+            Assert.Contains("共 2 条", browser.Text);
+            browser.Get("BidComplete_Manage.aspx?NodeID=306&txtPage=x");
+            Assert.Contains("共 3 条", browser.Text);
             browser.Get("BidComplete_Manage.aspx?NodeID=4");
             Assert.Contains("暂无竞拍商品", browser.Text);
             Assert.DoesNotContain("共", browser.Text);
@@ -71,13 +78,15 @@ namespace BidManage.Tests
         {
             Browser browser = Browser.Admin(site);
             browser.Get("BidComplete_Modify.aspx?ModelID=1&NodeID=2");
-            browser.Post("productid", "1", "txtStime", "2027-01-01 10:00", "TextBox11", "100", "txtAddPrice", "2", "rbstate", "1", "EBtnSubmit", "保存");
+            browser.Post("productid", "1", "txtStime", "2027-01-01 10:00", "TextBox11", "100", "txtAddPrice", "2", "txtNoticeTime", "30", "rbstate", "1", "EBtnSubmit", "保存");
             Assert.Contains("添加成功", browser.Body);
             M_Compete item = bcompete.GetSelect(bcompete.Select_Con("AND InitPrice=100").Rows.Cast<DataRow>().Max(r => System.Convert.ToInt32(r["ID"])));
             string file = File.ReadAllText(site.PathOf(item.CompeteXmlName));
             Assert.Contains("<ShopName>智能手机 X1</ShopName>", file);
             Assert.Contains("<InitPrice>100</InitPrice>", file);
             Assert.Contains("<AddPrice>2</AddPrice>", file);
+            Assert.Contains("<ModeID>1</ModeID>", file);
+            Assert.Contains("<NoticeTime>30</NoticeTime>", file);
 
             browser.Get("BidComplete_Modify.aspx?ModelID=1&NodeID=2&cid=" + item.ID);
             Assert.Contains("修改竞拍商品", browser.Text);
@@ -93,6 +102,11 @@ namespace BidManage.Tests
             Assert.Equal(new object[] { 1, 5.0, 3 }, new object[] { copy.ShopId, copy.AddPrice, copy.ComState });
             Assert.NotEqual(item.CompeteXmlName, copy.CompeteXmlName);
             Assert.True(File.Exists(site.PathOf(copy.CompeteXmlName)));
+            File.WriteAllText(site.PathOf("Kept.xml"), "<Kept />");
+            browser.Get("BidComplete_Modify.aspx?ModelID=1&NodeID=2&cid=" + copy.ID);
+            browser.Post("hffilename", "/Kept.xml", "rbstate", "2", "EBtnSubmit", "保存");
+            Assert.True(File.Exists(site.PathOf("Kept.xml")));
+            Assert.Equal("/UploadFiles/xml/Kept.xml", bcompete.GetSelect(copy.ID).CompeteXmlName);
 
             browser.Get("BidComplete_Modify.aspx?ModelID=1&NodeID=2&cid=" + item.ID);
             browser.Post("rbstate", "2", "EBtnSubmit", "保存");
@@ -127,10 +141,14 @@ namespace BidManage.Tests
             browser.Post("btn", "更新竞拍XML文件");
             Assert.Contains("升级完成", browser.Body);
             browser.Post("btn", "更新竞拍XML文件");
-            Assert.Contains("<ShopName>重建表</ShopName>", File.ReadAllText(site.PathOf("UploadFiles/xml/303-1.xml")));
+            string file = File.ReadAllText(site.PathOf("UploadFiles/xml/303-1.xml"));
+            Assert.Contains("<ShopName>重建表</ShopName>", file);
+            Assert.Contains("<ModeID>1</ModeID>", file);
+            Assert.Contains("<NodeID>303</NodeID>", file);
             Assert.False(File.Exists(site.PathOf("UploadFiles/xml/303-2.xml")));
             DataTable directory = EvreTix.Common.FileSystemObject.ReadXML(site.PathOf("Action/ActionXml/Directory.config"), "AcitionList").Tables[0];
-            Assert.Equal("/UploadFiles/xml/303-1.xml", directory.Select("ID='" + ids[0] + "'").Single()["AcitionFileName"]);
+            DataRow entry = directory.Select("ID='" + ids[0] + "'").Single();
+            Assert.Equal(new object[] { "/UploadFiles/xml/303-1.xml", "303", "1" }, new[] { entry["AcitionFileName"], entry["NodeID"], entry["FirstNodeID"] });
             Assert.Empty(directory.Select("ID='" + ids[1] + "'"));
         }
 

@@ -38,6 +38,11 @@ namespace BidManage.Tests
             browser.PostBack(browser.Row(ids[2]) + "$add");
             Assert.EndsWith("BidComplete_Modify.aspx?ModelID=1&NodeID=401&cid=" + ids[2] + "&Type=1", browser.Url);
             Assert.Contains("添加为新拍品", browser.Text);
+            BidItemTests.Items(404, "史 表", 2, 2);
+            BidItemTests.Items(404, "史记", 2);
+            browser.Get("History.aspx?NodeID=404&txtPage=1&key=史 表");
+            browser.Follow("?Currentpage=2", "下一页");
+            Assert.Contains("共 2 条", browser.Text);
             browser.Get("History.aspx?NodeID=401");
             browser.PostBack(browser.Row(ids[1]) + "$select");
             Assert.Contains("ShowBuyer.aspx?ModelID=1&ShopID=", browser.Url);
@@ -61,6 +66,10 @@ namespace BidManage.Tests
             browser.Follow("?Currentpage=2", "下一页");
             Assert.Contains("zhangsan 出价表 101", browser.Text);
             Assert.DoesNotContain("102", browser.Text);
+            browser.Get("ShowBuyer.aspx?cid=" + item + "&txtPage=x");
+            Assert.Contains("zhangsan 出价表 101", browser.Text);
+            browser.Get("ShowBuyer.aspx?cid=" + item + "&txtPage=0");
+            Assert.Contains("zhangsan 出价表 101", browser.Text);
 
             browser.PostBack(browser.Row(item) + "$del");
             Assert.Equal(0, new B_Compete().GetSelect(item).ID);

@@ -128,12 +128,12 @@ namespace BidManage.Tests
             return Read(http.GetAsync(path.StartsWith("?") ? Url.Split('?')[0] + path : path.StartsWith("/") ? path : Pages + path).Result);
         }
 
-        /// <summary>Follows the page's link whose address starts with start and whose text is text.</summary>
+        /// <summary>Follows the page's link whose address starts with start and whose text is text; an unquoted address ends at white space, as in a browser.</summary>
         public string Follow(string start, string text)
         {
-            Match m = Regex.Match(Body, "<a href=(" + Regex.Escape(start) + "[^>]*)>" + text + "</a>");
+            Match m = Regex.Match(Body, "<a href=(?:\"(" + Regex.Escape(start) + "[^\"]*)\"|(" + Regex.Escape(start) + "[^\\s>]*))[^>]*>" + text + "</a>");
             Assert.True(m.Success, "no link " + text);
-            return Get(WebUtility.HtmlDecode(m.Groups[1].Value));
+            return Get(WebUtility.HtmlDecode(m.Groups[1].Value + m.Groups[2].Value));
         }
 
         /// <summary>Posts the current page back: its fields, with the given name/value pairs set (a null value leaves the field out).</summary>

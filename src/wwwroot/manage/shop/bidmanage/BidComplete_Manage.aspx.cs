@@ -115,6 +115,7 @@ public partial class manage_Shop_BidComplete_Manage : CustomerPageAction
         quicksouch.Text = (iQuicksouch == -1) ? "0" : iQuicksouch.ToString();
         string key = Server.HtmlEncode(Request.QueryString.Get("key"));
         souchkey.Text = key;
+        string urlkey = Server.UrlEncode(Request.QueryString.Get("key"));
         System.Data.DataTable bilst = bcompete.GetSelect(NodeID, iQuicksouch, key);//生成DATATABl 
         if (bilst != null && bilst.Rows.Count > 0)
         {
@@ -124,13 +125,13 @@ public partial class manage_Shop_BidComplete_Manage : CustomerPageAction
             objPds1.DataSource = bilst.DefaultView;
             objPds1.AllowPaging = true;
 
-            if (Request.QueryString.Get("txtPage") != null && Request.QueryString.Get("txtPage") != "")
+            if (DataConverter.CLng(Request.QueryString.Get("txtPage")) > 0)
             {
-                objPds1.PageSize = System.Convert.ToInt32(Request.QueryString.Get("txtPage"));
+                objPds1.PageSize = DataConverter.CLng(Request.QueryString.Get("txtPage"));
             }
-            if (Request.Form.Get("txtPage") != null && Request.Form.Get("txtPage") != "")
+            if (DataConverter.CLng(Request.Form.Get("txtPage")) > 0)
             {
-                objPds1.PageSize = System.Convert.ToInt32(Request.Form.Get("txtPage"));
+                objPds1.PageSize = DataConverter.CLng(Request.Form.Get("txtPage"));
             }
             objPds1.CurrentPageIndex = currPage - 1;
             if (bilst != null)
@@ -172,10 +173,10 @@ public partial class manage_Shop_BidComplete_Manage : CustomerPageAction
             {
                 Nextpage.Enabled = true;
             }
-            Toppage.Text = "<a href=?Currentpage=0" + "&txtPage=" + objPds1.PageSize + "&quicksouch=" + iQuicksouch + "&NodeID=" + NodeID + "&key=" + key + ">首页</a>";
+            Toppage.Text = "<a href=\"?Currentpage=0" + "&txtPage=" + objPds1.PageSize + "&quicksouch=" + iQuicksouch + "&NodeID=" + NodeID + "&key=" + urlkey + "\">首页</a>";
             if (Nextpage.Enabled)
             {
-                Nextpage.Text = "<a href=?Currentpage=" + Nextpg + "&quicksouch=" + iQuicksouch + "&NodeID=" + NodeID + "&key=" + key + "&txtPage=" + objPds1.PageSize + ">上一页</a>";
+                Nextpage.Text = "<a href=\"?Currentpage=" + Nextpg + "&quicksouch=" + iQuicksouch + "&NodeID=" + NodeID + "&key=" + urlkey + "&txtPage=" + objPds1.PageSize + "\">上一页</a>";
             }
             else
             {
@@ -183,7 +184,7 @@ public partial class manage_Shop_BidComplete_Manage : CustomerPageAction
             }
             if (Downpage.Enabled)
             {
-                Downpage.Text = "<a href=?Currentpage=" + Downpg + "&txtPage=" + objPds1.PageSize + "&quicksouch=" + iQuicksouch + "&NodeID=" + NodeID + "&key=" + key + ">下一页</a>";
+                Downpage.Text = "<a href=\"?Currentpage=" + Downpg + "&txtPage=" + objPds1.PageSize + "&quicksouch=" + iQuicksouch + "&NodeID=" + NodeID + "&key=" + urlkey + "\">下一页</a>";
             }
             else
             {
@@ -192,7 +193,7 @@ public partial class manage_Shop_BidComplete_Manage : CustomerPageAction
 
 
 
-            Endpage.Text = "<a href=?Currentpage=" + Uppg + "&txtPage=" + objPds1.PageSize + "&quicksouch=" + iQuicksouch + "&NodeID=" + NodeID + "&key=" + key + ">尾页</a>";
+            Endpage.Text = "<a href=\"?Currentpage=" + Uppg + "&txtPage=" + objPds1.PageSize + "&quicksouch=" + iQuicksouch + "&NodeID=" + NodeID + "&key=" + urlkey + "\">尾页</a>";
             Nowpage.Text = currPage.ToString();
             PageSize.Text = PageCount.ToString();
             txtPage.Text = objPds1.PageSize.ToString();
@@ -469,6 +470,7 @@ public partial class manage_Shop_BidComplete_Manage : CustomerPageAction
                 mcompete.Sales = mitem.Sales;
                 mcompete.LinPrice = mitem.LinPrice;
                 mcompete.Thumbnails = mitem.Thumbnails;
+                mcompete.FirstNodeID = mitem.FirstNodeID;
 
                 if (model.GuessXML == "1" && mitem.GuessType == 3)
                 {
@@ -486,6 +488,9 @@ public partial class manage_Shop_BidComplete_Manage : CustomerPageAction
             mcompete.AddTime = model.AddTime.ToString();
             mcompete.AucExecType = model.AucExecType;
             mcompete.AucType = model.AucType;
+            mcompete.ModeID = model.ModeID;
+            mcompete.NodeID = model.NodeID;
+            mcompete.NoticeTime = model.NoticeTime;
             mcompete.AutoAction = model.AutoAction;
             mcompete.BegionTime = model.BegionTime.ToString();
             mcompete.DepVal = model.DepVal;

@@ -187,7 +187,7 @@ public class manage_Shop_BidComplete_Modify : CustomerPageAction
         String filenames = "";
         if (!string.IsNullOrEmpty(hffilename.Value) && DataConverter.CLng(hfType.Value) != 1)
         {
-            filenames = hffilename.Value;
+            filenames = "/UploadFiles/xml/" + Path.GetFileName(hffilename.Value);
         }
         else
         {
@@ -419,7 +419,9 @@ public class manage_Shop_BidComplete_Modify : CustomerPageAction
             xmlinfo.AddTime = cinfo.AddTime.ToString();
             xmlinfo.AucExecType = cinfo.AucExecType;
             xmlinfo.AucType = cinfo.AucType;
+            xmlinfo.ModeID = cinfo.ModeID;
             xmlinfo.NodeID = cinfo.NodeID;
+            xmlinfo.NoticeTime = cinfo.NoticeTime;
             xmlinfo.FirstNodeID = FirstNodeID;
             xmlinfo.AutoAction = cinfo.AutoAction;
             xmlinfo.BegionTime = cinfo.BegionTime.ToString();

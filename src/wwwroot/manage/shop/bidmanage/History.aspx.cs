@@ -108,6 +108,7 @@ public partial class manage_Shop_BidManage_History : CustomerPageAction
             CurrentPage = 1;
         }
         string stry = Server.HtmlEncode(Request.QueryString["key"]);
+        string urlkey = Server.UrlEncode(Request.QueryString["key"]);
         DataTable dt = bcompete.GetSelect(NodeID, 2, stry);
         if (dt != null && dt.Rows.Count > 0)
         {
@@ -116,13 +117,13 @@ public partial class manage_Shop_BidManage_History : CustomerPageAction
             PagedDataSource objPds1 = new PagedDataSource();
             objPds1.DataSource = dt.DefaultView;
             objPds1.AllowPaging = true;
-            if (Request.QueryString["txtPage"] != null && Request.QueryString["txtPage"] != "")
+            if (DataConverter.CLng(Request.QueryString["txtPage"]) > 0)
             {
-                objPds1.PageSize = Convert.ToInt32(Request.QueryString["txtPage"]);
+                objPds1.PageSize = DataConverter.CLng(Request.QueryString["txtPage"]);
             }
-            if (Request.Form["txtPage"] != null && Request.Form["txtPage"] != "")
+            if (DataConverter.CLng(Request.Form["txtPage"]) > 0)
             {
-                objPds1.PageSize = Convert.ToInt32(Request.Form["txtPage"]);
+                objPds1.PageSize = DataConverter.CLng(Request.Form["txtPage"]);
 
             }
             objPds1.CurrentPageIndex = CurrentPage - 1;
@@ -159,10 +160,10 @@ public partial class manage_Shop_BidManage_History : CustomerPageAction
             {
                 Nextpage.Enabled = true;
             }
-            Toppage.Text = "<a href=?Currentpage=0&txtPage=" + objPds1.PageSize + "&NodeID=" + NodeID + "&key=" + stry + ">" + "首页" + "</a>";
+            Toppage.Text = "<a href=\"?Currentpage=0&txtPage=" + objPds1.PageSize + "&NodeID=" + NodeID + "&key=" + urlkey + "\">" + "首页" + "</a>";
             if (Nextpage.Enabled == true)
             {
-                Nextpage.Text = "<a href=?Currentpage=" + prev.ToString() + ("&NodeID=" + NodeID) + "&key=" + stry + "&txtPage=" + objPds1.PageSize + ">上一页</a>";
+                Nextpage.Text = "<a href=\"?Currentpage=" + prev.ToString() + ("&NodeID=" + NodeID) + "&key=" + urlkey + "&txtPage=" + objPds1.PageSize + "\">上一页</a>";
             }
             else
             {
@@ -170,13 +171,13 @@ public partial class manage_Shop_BidManage_History : CustomerPageAction
             }
             if (Downpage.Enabled == true)
             {
-                Downpage.Text = "<a href=?Currentpage=" + next.ToString() + "&txtPage=" + objPds1.PageSize + "&NodeID=" + NodeID + "&key=" + stry + ">下一页</a>";
+                Downpage.Text = "<a href=\"?Currentpage=" + next.ToString() + "&txtPage=" + objPds1.PageSize + "&NodeID=" + NodeID + "&key=" + urlkey + "\">下一页</a>";
             }
             else
             {
                 Downpage.Text = "下一页";
             }
-            Endpage.Text = "<a href=?Currentpage=" + last.ToString() + "&txtPage=" + objPds1.PageSize + "&NodeID=" + NodeID + "&key=" + stry + ">" + "尾页" + "</a>";
+            Endpage.Text = "<a href=\"?Currentpage=" + last.ToString() + "&txtPage=" + objPds1.PageSize + "&NodeID=" + NodeID + "&key=" + urlkey + "\">" + "尾页" + "</a>";
             Nowpage.Text = CurrentPage.ToString();
             PageSize.Text = PageCount.ToString();
             txtPage.Text = objPds1.PageSize.ToString();

@@ -100,13 +100,13 @@ public partial class manage_Shop_BidManage_ShowBuyer : CustomerPageAction
                 PagedDataSource pds = new PagedDataSource();
                 pds.DataSource = dt.DefaultView;
                 pds.AllowPaging = true;
-                if (Request.QueryString["txtPage"] != null && Request.QueryString["txtPage"] != "")
+                if (DataConverter.CLng(Request.QueryString["txtPage"]) > 0)
                 {
-                    pds.PageSize = Convert.ToInt32(Request.QueryString["txtPage"]);
+                    pds.PageSize = DataConverter.CLng(Request.QueryString["txtPage"]);
                 }
-                if (Request.Form["txtPage"] != null && Request.Form["txtPage"] != "")
+                if (DataConverter.CLng(Request.Form["txtPage"]) > 0)
                 {
-                    pds.PageSize = Convert.ToInt32(Request.Form["txtPage"]);
+                    pds.PageSize = DataConverter.CLng(Request.Form["txtPage"]);
                 }
                 pds.CurrentPageIndex = Currentpage - 1;
                 if (dt != null && pds.PageSize >= dt.Rows.Count)
