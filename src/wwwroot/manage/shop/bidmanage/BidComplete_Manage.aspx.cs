@@ -10,6 +10,7 @@ using EvreTix.Common;
 using System.IO;
 using EvreTix.BLL;
 using EvreTix.Model;
+using EvreTix.Components;
 
 /*      回戳竞拍管理      */
 
@@ -28,7 +29,7 @@ public partial class manage_Shop_BidComplete_Manage : CustomerPageAction
     protected void Page_Load(object sender, EventArgs e)
     {
         badmin.CheckIsLogin();
-        EvreTix.Common.function.AccessRulo();
+        function.AccessRulo();
         BindDataSource();
         if (!IsPostBack)
         {
@@ -116,7 +117,7 @@ public partial class manage_Shop_BidComplete_Manage : CustomerPageAction
         string key = Server.HtmlEncode(Request.QueryString.Get("key"));
         souchkey.Text = key;
         string urlkey = Server.UrlEncode(Request.QueryString.Get("key"));
-        System.Data.DataTable bilst = bcompete.GetSelect(NodeID, iQuicksouch, key);//生成DATATABl 
+        DataTable bilst = bcompete.GetSelect(NodeID, iQuicksouch, key);//生成DATATABl 
         if (bilst != null && bilst.Rows.Count > 0)
         {
             cont.Visible = true;
@@ -355,7 +356,7 @@ public partial class manage_Shop_BidComplete_Manage : CustomerPageAction
     }
     protected void btn_Click(object sender, EventArgs e)
     {
-        System.Data.DataTable dt = bcompete.Select_Con("AND ComState IN (1,3) ");
+        DataTable dt = bcompete.Select_Con("AND ComState IN (1,3) ");
         if (dt != null && dt.Rows.Count > 0)
         {
             foreach (DataRow r in dt.Rows)
@@ -367,9 +368,9 @@ public partial class manage_Shop_BidComplete_Manage : CustomerPageAction
     }
     #region 板块xml的新增编辑
     //读取文件，如果ID相等，修改其他信息，如果没有，追加新纪录
-    private void EditCompeteXML(EvreTix.Components.M_CompeteXml mcomplete)
+    private void EditCompeteXML(M_CompeteXml mcomplete)
     {
-        string filePath = EvreTix.Components.SiteConfig.SiteMapath() + "Action/ActionXml/Directory.config";
+        string filePath = SiteConfig.SiteMapath() + "Action/ActionXml/Directory.config";
         if (FileSystemObject.IsExist(filePath, FsoMethod.File))
         {
             DataSet ds_Complete = FileSystemObject.ReadXML(filePath, "AcitionList");
@@ -458,8 +459,8 @@ public partial class manage_Shop_BidComplete_Manage : CustomerPageAction
         M_Compete model = bcompete.GetSelect(cid);
         if (model != null && model.ID > 0)
         {
-            EvreTix.Components.M_CompeteXml mcompete = new EvreTix.Components.M_CompeteXml();
-            EvreTix.Model.M_Product mitem = bll.GetproductByid(model.ShopId);
+            M_CompeteXml mcompete = new M_CompeteXml();
+            M_Product mitem = bll.GetproductByid(model.ShopId);
             if (mitem != null && mitem.ID > 0)
             {
                 mcompete.ShopId = mitem.ID;
@@ -532,7 +533,7 @@ public partial class manage_Shop_BidComplete_Manage : CustomerPageAction
         return "-";
         
     }
-    private void SavaXml(EvreTix.Components.M_CompeteXml comptexmlinfo, string filePath)
+    private void SavaXml(M_CompeteXml comptexmlinfo, string filePath)
     {
         DataSet ds = new DataSet("M_CompeteXml");
         DataTable xmldt = new DataTable();

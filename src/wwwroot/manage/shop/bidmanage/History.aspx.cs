@@ -71,7 +71,7 @@ public partial class manage_Shop_BidManage_History : CustomerPageAction
 
     public string GetName(string sid)
     {
-        EvreTix.Model.M_Product model = bll.GetproductByid(DataConverter.CLng(sid));
+        M_Product model = bll.GetproductByid(DataConverter.CLng(sid));
         if (model != null)
         {
             return model.Proname;
@@ -132,7 +132,7 @@ public partial class manage_Shop_BidManage_History : CustomerPageAction
                 objPds1.CurrentPageIndex = 0;
                 CurrentPage = 1;
             }
-            repter.DataSource = objPds1; ;
+            repter.DataSource = objPds1;
             repter.DataBind();
 
             Allnum.Text = dt.Rows.Count.ToString();
@@ -163,7 +163,7 @@ public partial class manage_Shop_BidManage_History : CustomerPageAction
             Toppage.Text = "<a href=\"?Currentpage=0&txtPage=" + objPds1.PageSize + "&NodeID=" + NodeID + "&key=" + urlkey + "\">" + "首页" + "</a>";
             if (Nextpage.Enabled == true)
             {
-                Nextpage.Text = "<a href=\"?Currentpage=" + prev.ToString() + ("&NodeID=" + NodeID) + "&key=" + urlkey + "&txtPage=" + objPds1.PageSize + "\">上一页</a>";
+                Nextpage.Text = "<a href=\"?Currentpage=" + prev.ToString() + "&NodeID=" + NodeID + "&key=" + urlkey + "&txtPage=" + objPds1.PageSize + "\">上一页</a>";
             }
             else
             {
@@ -230,7 +230,7 @@ public partial class manage_Shop_BidManage_History : CustomerPageAction
         if (e.CommandName == "add")
         {
             int bid = DataConverter.CLng(e.CommandArgument);
-            EvreTix.Model.M_Compete model = bcompete.GetSelect(bid);
+            M_Compete model = bcompete.GetSelect(bid);
             if (model != null)
             {
                 Response.Redirect("BidComplete_Modify.aspx?ModelID=" + model.ModeID + "&NodeID=" + model.NodeID + "&cid=" + model.ID + "&Type=1");
@@ -239,7 +239,7 @@ public partial class manage_Shop_BidManage_History : CustomerPageAction
         if (e.CommandName == "select")
         {
             int bid = DataConverter.CLng(e.CommandArgument);
-            EvreTix.Model.M_Compete model = bcompete.GetSelect(bid);
+            M_Compete model = bcompete.GetSelect(bid);
             if (model != null)
             {
                 Response.Redirect("ShowBuyer.aspx?ModelID=" + model.ModeID + "&ShopID=" + model.ShopId + "&cid=" + model.ID);
@@ -286,7 +286,7 @@ public partial class manage_Shop_BidManage_History : CustomerPageAction
             if (cb.Checked == true)
             {
                 ComplateId = DataConverter.CLng(((HiddenField)repter.Items[i].FindControl("hfId")).Value);
-                EvreTix.Model.M_Compete model = bcompete.GetSelect(ComplateId);
+                M_Compete model = bcompete.GetSelect(ComplateId);
 
                 if (model.ComState != 2)
                 {
@@ -331,7 +331,7 @@ public partial class manage_Shop_BidManage_History : CustomerPageAction
     /// <summary>
     /// 修改配置文件
     /// </summary>
-    private void EditCompeteXML(EvreTix.Components.M_CompeteXml mcomplete)
+    private void EditCompeteXML(M_CompeteXml mcomplete)
     {
         string comXml = SiteConfig.SiteMapath() + "Action/ActionXml/Directory.config";
         if (FileSystemObject.IsExist(comXml, FsoMethod.File))
@@ -431,13 +431,13 @@ public partial class manage_Shop_BidManage_History : CustomerPageAction
     /// <param name="cid"></param>
     private void GetCompeteXml(int cid)
     {
-        EvreTix.Model.M_Compete bidmodel = bcompete.GetSelect(cid);
+        M_Compete bidmodel = bcompete.GetSelect(cid);
         if (bidmodel != null && bidmodel.ID > 0)
         {
 
-            EvreTix.Components.M_CompeteXml comptexmlinfo = new EvreTix.Components.M_CompeteXml();
+            M_CompeteXml comptexmlinfo = new M_CompeteXml();
 
-            EvreTix.Model.M_Product pModel = bll.GetproductByid(bidmodel.ShopId);
+            M_Product pModel = bll.GetproductByid(bidmodel.ShopId);
             if (pModel != null && pModel.ID > 0)
             {
                 comptexmlinfo.ShopId = pModel.ID;
@@ -490,8 +490,8 @@ public partial class manage_Shop_BidManage_History : CustomerPageAction
     private string GetUsername(int userid)
     {
         B_User bll = new B_User();
-        EvreTix.Model.M_UserInfo userinof = bll.GetUserByUserID(userid);
-        EvreTix.Model.M_Uinfo usermodel = bll.GetUserBaseByuserid(userid);
+        M_UserInfo userinof = bll.GetUserByUserID(userid);
+        M_Uinfo usermodel = bll.GetUserBaseByuserid(userid);
         if (usermodel != null && !string.IsNullOrEmpty(usermodel.HoneyName))
         {
             return usermodel.HoneyName;
@@ -507,7 +507,7 @@ public partial class manage_Shop_BidManage_History : CustomerPageAction
     /// </summary>
     /// <param name="comptexmlinfo"></param>
     /// <param name="filePath"></param>
-    private void SavaXml(EvreTix.Components.M_CompeteXml comptexmlinfo, string filePath)
+    private void SavaXml(M_CompeteXml comptexmlinfo, string filePath)
     {
         DataSet dataset1 = new DataSet("M_CompeteXml");
         DataTable dtt = new DataTable();
@@ -620,7 +620,7 @@ public partial class manage_Shop_BidManage_History : CustomerPageAction
     public string GetAdminName(string name)
     {
         int id = DataConverter.CLng(name);
-        EvreTix.Model.M_UserInfo model = buser.GetUserByUserID(id);
+        M_UserInfo model = buser.GetUserByUserID(id);
         if (model != null && model.UserID > 0)
         {
             return model.UserName;

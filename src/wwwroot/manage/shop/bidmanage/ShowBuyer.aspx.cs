@@ -250,7 +250,7 @@ public partial class manage_Shop_BidManage_ShowBuyer : CustomerPageAction
         {
             if (e.Item.ItemType == ListItemType.AlternatingItem || e.Item.ItemType == ListItemType.Item)
             {
-                LinkButton lnkDelete = (LinkButton)e.Item.FindControl("del") as LinkButton;
+                LinkButton lnkDelete = e.Item.FindControl("del") as LinkButton;
                 lnkDelete.Enabled = true;
                 lnkDelete.OnClientClick = "return confirm('确定删除？')";
             }
