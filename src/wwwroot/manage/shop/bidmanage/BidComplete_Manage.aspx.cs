@@ -38,8 +38,6 @@ public partial class manage_Shop_BidComplete_Manage : CustomerPageAction
     }
     private void BindDataSource()
     {
-
-        B_Admin badmin = new B_Admin();
         badmin.CheckMulitLogin();
         if (!badmin.ChkPermissions("ProductManage"))//添加权限
         {
@@ -95,18 +93,16 @@ public partial class manage_Shop_BidComplete_Manage : CustomerPageAction
     //绑定信息表
     private void Bind()
     {
-        int currPage;
-        int currentPage = 0;
+        int currPage = 0;
         if (Request.Form.Get("DropDownList1") != null)
         {
-            currentPage = DataConverter.CLng(Request.Form.Get("DropDownList1"));
+            currPage = DataConverter.CLng(Request.Form.Get("DropDownList1"));
         }
         else
         {
-            currentPage = DataConverter.CLng(Request.QueryString.Get("CurrentPage"));
+            currPage = DataConverter.CLng(Request.QueryString.Get("CurrentPage"));
         }
 
-        currPage = currentPage;
         if (currPage <= 0)
         {
             currPage = 1;
@@ -149,9 +145,8 @@ public partial class manage_Shop_BidComplete_Manage : CustomerPageAction
             repter.DataSource = objPds1;
             repter.DataBind();
             Allnum.Text = bilst.Rows.Count.ToString();
-            int PageCount, CurrentPage, Nextpg, Downpg;
+            int PageCount, Nextpg, Downpg;
             PageCount = objPds1.PageCount;
-            CurrentPage = objPds1.CurrentPageIndex;
             Nextpg = currPage - 1;
             Downpg = currPage + 1;
             int Uppg = PageCount;
@@ -519,9 +514,8 @@ public partial class manage_Shop_BidComplete_Manage : CustomerPageAction
     }
     private string GetUsername(int userid)
     {
-        B_User bll = new B_User();
-        M_UserInfo muser = bll.GetUserByUserID(userid);
-        M_Uinfo minfo = bll.GetUserBaseByuserid(userid);
+        M_UserInfo muser = buser.GetUserByUserID(userid);
+        M_Uinfo minfo = buser.GetUserBaseByuserid(userid);
         if (minfo != null && !string.IsNullOrEmpty(minfo.HoneyName))
         {
             return minfo.HoneyName;

@@ -327,7 +327,6 @@ public class manage_Shop_BidComplete_Modify : CustomerPageAction
     /* 根据userid 获取username**/
     private string GetUsername(int userid)
     {
-        B_User bu = new B_User();
         M_UserInfo mu = bu.GetUserByUserID(userid);
 
         M_Uinfo mue = bu.GetUserBaseByuserid(userid);

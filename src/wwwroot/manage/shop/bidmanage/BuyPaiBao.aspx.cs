@@ -51,18 +51,16 @@ public partial class manage_Shop_BidManage_BuyPaiBao : CustomerPageAction
     }
     public void Page_list(DataTable Cll)
     {
-        int CurrentPage;
-        int currentpage = 0;
+        int CurrentPage = 0;
 
         if (Request.Form["DropDownList1"] != null)
         {
-            currentpage = Convert.ToInt32(Request.Form["DropDownList1"]);
+            CurrentPage = Convert.ToInt32(Request.Form["DropDownList1"]);
         }
         else
         {
-            currentpage = Convert.ToInt32(Request.QueryString["CurrentPage"]);
+            CurrentPage = Convert.ToInt32(Request.QueryString["CurrentPage"]);
         }
-        CurrentPage = currentpage;
         if (CurrentPage <= 0)
         {
             CurrentPage = 1;
@@ -78,7 +76,6 @@ public partial class manage_Shop_BidManage_BuyPaiBao : CustomerPageAction
 
         Allnum.Text = Cll.DefaultView.Count.ToString();
         int PageCount = objPds1.PageCount;
-        int current = objPds1.CurrentPageIndex;
         int prev = CurrentPage - 1;
         int next = CurrentPage + 1;
         int last = PageCount;

@@ -50,7 +50,6 @@ public partial class manage_Shop_BidManage_History : CustomerPageAction
     }
     private void BindDataSource()
     {
-        B_Admin badmin = new B_Admin();
         badmin.CheckMulitLogin();
         if (!badmin.ChkPermissions("ProductManage"))
         {
@@ -65,7 +64,6 @@ public partial class manage_Shop_BidManage_History : CustomerPageAction
         {
             M_Node Nodexml = bNode.GetNodeXML(NodeID);
             strChannelIDs = Nodexml.ContentModel;
-            string[] ids = strChannelIDs.Split(',');
         }
     }
 
@@ -91,18 +89,16 @@ public partial class manage_Shop_BidManage_History : CustomerPageAction
     }
     private void Bind()
     {
-        int CurrentPage;
-        int currentpage = 0;
+        int CurrentPage = 0;
 
         if (Request.Form["DropDownList1"] != null)
         {
-            currentpage = DataConverter.CLng(Request.Form["DropDownList1"]);
+            CurrentPage = DataConverter.CLng(Request.Form["DropDownList1"]);
         }
         else
         {
-            currentpage = DataConverter.CLng(Request.QueryString["CurrentPage"]);
+            CurrentPage = DataConverter.CLng(Request.QueryString["CurrentPage"]);
         }
-        CurrentPage = currentpage;
         if (CurrentPage <= 0)
         {
             CurrentPage = 1;
@@ -137,7 +133,6 @@ public partial class manage_Shop_BidManage_History : CustomerPageAction
 
             Allnum.Text = dt.Rows.Count.ToString();
             int PageCount = objPds1.PageCount;
-            int current = objPds1.CurrentPageIndex;
             int prev = CurrentPage - 1;
             int next = CurrentPage + 1;
             int last = PageCount;
@@ -489,9 +484,8 @@ public partial class manage_Shop_BidManage_History : CustomerPageAction
     }
     private string GetUsername(int userid)
     {
-        B_User bll = new B_User();
-        M_UserInfo userinof = bll.GetUserByUserID(userid);
-        M_Uinfo usermodel = bll.GetUserBaseByuserid(userid);
+        M_UserInfo userinof = buser.GetUserByUserID(userid);
+        M_Uinfo usermodel = buser.GetUserBaseByuserid(userid);
         if (usermodel != null && !string.IsNullOrEmpty(usermodel.HoneyName))
         {
             return usermodel.HoneyName;

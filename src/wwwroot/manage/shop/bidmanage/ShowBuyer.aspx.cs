@@ -34,7 +34,6 @@ public partial class manage_Shop_BidManage_ShowBuyer : CustomerPageAction
         #region 数据源
         private void BindDataSource()
         {
-            B_Admin badmin = new B_Admin();
             badmin.CheckMulitLogin();
             if (!badmin.ChkPermissions("ProductManage"))
             {
@@ -48,7 +47,6 @@ public partial class manage_Shop_BidManage_ShowBuyer : CustomerPageAction
             {
                 M_Node nodeinfo = bNode.GetNodeXML(NodeID);
                 modelid = nodeinfo.ContentModel;
-                string[] modellist = modelid.Split(',');
             }
         }
         #endregion
@@ -70,17 +68,15 @@ public partial class manage_Shop_BidManage_ShowBuyer : CustomerPageAction
         #region 绑定
         private void Bind()
         {
-            int Currentpage;
-            int thispage = 0;
+            int Currentpage = 0;
             if (Request.Form["DropDownList1"] != null)
             {
-                thispage = DataConverter.CLng(Request.Form["DropDownList1"]);
+                Currentpage = DataConverter.CLng(Request.Form["DropDownList1"]);
             }
             else
             {
-                thispage = DataConverter.CLng(Request.QueryString["CurrentPage"]);
+                Currentpage = DataConverter.CLng(Request.QueryString["CurrentPage"]);
             }
-            Currentpage = thispage;
             
             if (Currentpage <= 0)
             {
@@ -121,7 +117,6 @@ public partial class manage_Shop_BidManage_ShowBuyer : CustomerPageAction
 
                 this.Allnum.Text = dt.Rows.Count.ToString();
                 int pagecount = pds.PageCount;
-                int ShowNumberCount = pds.CurrentPageIndex;
                 int nextpage = Currentpage - 1;
                 int downpage = Currentpage + 1;
                 int endpage = pagecount;
