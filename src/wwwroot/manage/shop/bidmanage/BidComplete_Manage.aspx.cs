@@ -113,13 +113,13 @@ public partial class manage_Shop_BidComplete_Manage : CustomerPageAction
         string key = Server.HtmlEncode(Request.QueryString.Get("key"));
         souchkey.Text = key;
         string urlkey = Server.UrlEncode(Request.QueryString.Get("key"));
-        DataTable bilst = bcompete.GetSelect(NodeID, iQuicksouch, key);//生成DATATABl 
-        if (bilst != null && bilst.Rows.Count > 0)
+        DataTable bidlist = bcompete.GetSelect(NodeID, iQuicksouch, key);//生成DATATABl 
+        if (bidlist != null && bidlist.Rows.Count > 0)
         {
             cont.Visible = true;
             nocontent.Visible = false;
             PagedDataSource objPds1 = new PagedDataSource();
-            objPds1.DataSource = bilst.DefaultView;
+            objPds1.DataSource = bidlist.DefaultView;
             objPds1.AllowPaging = true;
 
             if (DataConverter.CLng(Request.QueryString.Get("txtPage")) > 0)
@@ -131,9 +131,9 @@ public partial class manage_Shop_BidComplete_Manage : CustomerPageAction
                 objPds1.PageSize = DataConverter.CLng(Request.Form.Get("txtPage"));
             }
             objPds1.CurrentPageIndex = currPage - 1;
-            if (bilst != null)
+            if (bidlist != null)
             {
-                if (objPds1.PageSize >= bilst.Rows.Count)
+                if (objPds1.PageSize >= bidlist.Rows.Count)
                 {
                     objPds1.CurrentPageIndex = 0;
                     currPage = 1;
@@ -144,15 +144,15 @@ public partial class manage_Shop_BidComplete_Manage : CustomerPageAction
 
             repter.DataSource = objPds1;
             repter.DataBind();
-            Allnum.Text = bilst.Rows.Count.ToString();
-            int PageCount, Nextpg, Downpg;
+            Allnum.Text = bidlist.Rows.Count.ToString();
+            int PageCount, Prevpg, Nextpg;
             PageCount = objPds1.PageCount;
-            Nextpg = currPage - 1;
-            Downpg = currPage + 1;
-            int Uppg = PageCount;
+            Prevpg = currPage - 1;
+            Nextpg = currPage + 1;
+            int Lastpg = PageCount;
             if (PageCount <= currPage)
             {
-                Downpg = PageCount;
+                Nextpg = PageCount;
                 Downpage.Enabled = false;
             }
             else
@@ -160,9 +160,9 @@ public partial class manage_Shop_BidComplete_Manage : CustomerPageAction
                 Downpage.Enabled = true;
             }
 
-            if (Nextpg <= 0)
+            if (Prevpg <= 0)
             {
-                Nextpg = 0;
+                Prevpg = 0;
                 Nextpage.Enabled = false;
             }
             else
@@ -172,7 +172,7 @@ public partial class manage_Shop_BidComplete_Manage : CustomerPageAction
             Toppage.Text = "<a href=\"?Currentpage=0" + "&txtPage=" + objPds1.PageSize + "&quicksouch=" + iQuicksouch + "&NodeID=" + NodeID + "&key=" + urlkey + "\">首页</a>";
             if (Nextpage.Enabled)
             {
-                Nextpage.Text = "<a href=\"?Currentpage=" + Nextpg + "&quicksouch=" + iQuicksouch + "&NodeID=" + NodeID + "&key=" + urlkey + "&txtPage=" + objPds1.PageSize + "\">上一页</a>";
+                Nextpage.Text = "<a href=\"?Currentpage=" + Prevpg + "&quicksouch=" + iQuicksouch + "&NodeID=" + NodeID + "&key=" + urlkey + "&txtPage=" + objPds1.PageSize + "\">上一页</a>";
             }
             else
             {
@@ -180,7 +180,7 @@ public partial class manage_Shop_BidComplete_Manage : CustomerPageAction
             }
             if (Downpage.Enabled)
             {
-                Downpage.Text = "<a href=\"?Currentpage=" + Downpg + "&txtPage=" + objPds1.PageSize + "&quicksouch=" + iQuicksouch + "&NodeID=" + NodeID + "&key=" + urlkey + "\">下一页</a>";
+                Downpage.Text = "<a href=\"?Currentpage=" + Nextpg + "&txtPage=" + objPds1.PageSize + "&quicksouch=" + iQuicksouch + "&NodeID=" + NodeID + "&key=" + urlkey + "\">下一页</a>";
             }
             else
             {
@@ -189,7 +189,7 @@ public partial class manage_Shop_BidComplete_Manage : CustomerPageAction
 
 
 
-            Endpage.Text = "<a href=\"?Currentpage=" + Uppg + "&txtPage=" + objPds1.PageSize + "&quicksouch=" + iQuicksouch + "&NodeID=" + NodeID + "&key=" + urlkey + "\">尾页</a>";
+            Endpage.Text = "<a href=\"?Currentpage=" + Lastpg + "&txtPage=" + objPds1.PageSize + "&quicksouch=" + iQuicksouch + "&NodeID=" + NodeID + "&key=" + urlkey + "\">尾页</a>";
             Nowpage.Text = currPage.ToString();
             PageSize.Text = PageCount.ToString();
             txtPage.Text = objPds1.PageSize.ToString();
@@ -243,8 +243,8 @@ public partial class manage_Shop_BidComplete_Manage : CustomerPageAction
             M_Compete model = bcompete.GetSelect(gid);
             if (model != null && model.ID > 0)
             {
-                bool falg = bcompete.DeleteByGroupID(gid);
-                if (falg && FileSystemObject.IsExist(Server.MapPath(model.CompeteXmlName), FsoMethod.File))
+                bool flag = bcompete.DeleteByGroupID(gid);
+                if (flag && FileSystemObject.IsExist(Server.MapPath(model.CompeteXmlName), FsoMethod.File))
                 {
                     FileSystemObject.Delete(Server.MapPath(model.CompeteXmlName), FsoMethod.File);
                 }
@@ -509,7 +509,7 @@ public partial class manage_Shop_BidComplete_Manage : CustomerPageAction
             mcompete.UserName = GetUsername(model.LastUserID);
             mcompete.ShopGuess = DataConverter.CLng(model.GuessXML);
             EditCompeteXML(mcompete);
-            SavaXml(mcompete, Server.MapPath(model.CompeteXmlName));
+            SaveXml(mcompete, Server.MapPath(model.CompeteXmlName));
         }
     }
     private string GetUsername(int userid)
@@ -527,7 +527,7 @@ public partial class manage_Shop_BidComplete_Manage : CustomerPageAction
         return "-";
         
     }
-    private void SavaXml(M_CompeteXml comptexmlinfo, string filePath)
+    private void SaveXml(M_CompeteXml comptexmlinfo, string filePath)
     {
         DataSet ds = new DataSet("M_CompeteXml");
         DataTable xmldt = new DataTable();

@@ -445,11 +445,11 @@ public class manage_Shop_BidComplete_Modify : CustomerPageAction
             xmlinfo.ShopGuess = DataConverter.CLng(cinfo.GuessXML);
 
 
-            SavaXml(xmlinfo, Server.MapPath(cinfo.CompeteXmlName));
+            SaveXml(xmlinfo, Server.MapPath(cinfo.CompeteXmlName));
         }
     }
 
-    private void SavaXml(M_CompeteXml comptexmlinfo, string filePath)
+    private void SaveXml(M_CompeteXml comptexmlinfo, string filePath)
     {
         DataSet myds = new DataSet("M_CompeteXml");
         DataTable dt = new DataTable();

@@ -273,19 +273,19 @@ public partial class manage_Shop_BidManage_History : CustomerPageAction
     protected void BtnDelete_Click(object sender, EventArgs e)
     {
 
-        int ComplateId = 0;
+        int CompeteId = 0;
         for (int i = 0; i <= repter.Items.Count - 1; i++)
         {
             CheckBox cb = (CheckBox)repter.Items[i].FindControl("chkSel");
 
             if (cb.Checked == true)
             {
-                ComplateId = DataConverter.CLng(((HiddenField)repter.Items[i].FindControl("hfId")).Value);
-                M_Compete model = bcompete.GetSelect(ComplateId);
+                CompeteId = DataConverter.CLng(((HiddenField)repter.Items[i].FindControl("hfId")).Value);
+                M_Compete model = bcompete.GetSelect(CompeteId);
 
                 if (model.ComState != 2)
                 {
-                    bool results = bcompete.DeleteByGroupID(ComplateId);
+                    bool results = bcompete.DeleteByGroupID(CompeteId);
                     if (results == false)
                     {
                         Response.Write("<script>alert('删除失败，请重新选择！')</script>");
@@ -479,20 +479,20 @@ public partial class manage_Shop_BidManage_History : CustomerPageAction
             comptexmlinfo.UserName = GetUsername(bidmodel.LastUserID);
             comptexmlinfo.ShopGuess = DataConverter.CLng(bidmodel.GuessXML);
             EditCompeteXML(comptexmlinfo);
-            this.SavaXml(comptexmlinfo, Server.MapPath(bidmodel.CompeteXmlName));
+            this.SaveXml(comptexmlinfo, Server.MapPath(bidmodel.CompeteXmlName));
         }
     }
     private string GetUsername(int userid)
     {
-        M_UserInfo userinof = buser.GetUserByUserID(userid);
+        M_UserInfo userinfo = buser.GetUserByUserID(userid);
         M_Uinfo usermodel = buser.GetUserBaseByuserid(userid);
         if (usermodel != null && !string.IsNullOrEmpty(usermodel.HoneyName))
         {
             return usermodel.HoneyName;
         }
-        else if (userinof != null)
+        else if (userinfo != null)
         {
-            return userinof.UserName;
+            return userinfo.UserName;
         }
         return "-";
     }
@@ -501,7 +501,7 @@ public partial class manage_Shop_BidManage_History : CustomerPageAction
     /// </summary>
     /// <param name="comptexmlinfo"></param>
     /// <param name="filePath"></param>
-    private void SavaXml(M_CompeteXml comptexmlinfo, string filePath)
+    private void SaveXml(M_CompeteXml comptexmlinfo, string filePath)
     {
         DataSet dataset1 = new DataSet("M_CompeteXml");
         DataTable dtt = new DataTable();

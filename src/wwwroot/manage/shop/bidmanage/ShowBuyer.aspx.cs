@@ -117,21 +117,21 @@ public partial class manage_Shop_BidManage_ShowBuyer : CustomerPageAction
 
                 this.Allnum.Text = dt.Rows.Count.ToString();
                 int pagecount = pds.PageCount;
-                int nextpage = Currentpage - 1;
-                int downpage = Currentpage + 1;
+                int prevpage = Currentpage - 1;
+                int nextpage = Currentpage + 1;
                 int endpage = pagecount;
                 if (pagecount <= Currentpage)
                 {
-                    downpage = pagecount;
+                    nextpage = pagecount;
                     Downpage.Enabled = false;
                 }
                 else
                 {
                     Downpage.Enabled = true;
                 }
-                if (nextpage <= 0)
+                if (prevpage <= 0)
                 {
-                    nextpage = 0;
+                    prevpage = 0;
                     Nextpage.Enabled = false;
                 }
                 else
@@ -142,7 +142,7 @@ public partial class manage_Shop_BidManage_ShowBuyer : CustomerPageAction
                 Toppage.Text = "<a href=?Currentpage=0&txtPage=" + pds.PageSize + "&NodeID=" + NodeID + "&cid=" + cid + ">首页</a>";
                 if (Nextpage.Enabled == true)
                 {
-                    Nextpage.Text = "<a href=?Currentpage=" + nextpage + "&NodeID=" + NodeID + "&cid=" + cid + "&txtPage=" + pds.PageSize + ">上一页</a>";
+                    Nextpage.Text = "<a href=?Currentpage=" + prevpage + "&NodeID=" + NodeID + "&cid=" + cid + "&txtPage=" + pds.PageSize + ">上一页</a>";
                 }
                 else
                 {
@@ -150,7 +150,7 @@ public partial class manage_Shop_BidManage_ShowBuyer : CustomerPageAction
                 }
                 if (Downpage.Enabled == true)
                 {
-                    Downpage.Text = "<a href=?Currentpage=" + downpage + "&txtPage=" + pds.PageSize + "&NodeID=" + NodeID + "&cid=" + cid + ">下一页</a>";
+                    Downpage.Text = "<a href=?Currentpage=" + nextpage + "&txtPage=" + pds.PageSize + "&NodeID=" + NodeID + "&cid=" + cid + ">下一页</a>";
                 }
                 else
                 {
