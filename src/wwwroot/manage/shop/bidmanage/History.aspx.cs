@@ -35,7 +35,6 @@ public partial class manage_Shop_BidManage_History : CustomerPageAction
     B_Compete bcompete = new B_Compete();
     B_User buser = new B_User();
     B_Product bll = new B_Product();
-    B_Node bNode = new B_Node();
     B_Model bmode = new B_Model();
     B_Admin badmin = new B_Admin();
     protected void Page_Load(object sender, EventArgs e)
@@ -59,12 +58,6 @@ public partial class manage_Shop_BidManage_History : CustomerPageAction
         tempnodeid = DataConverter.CLng(Request.QueryString["NodeID"]);
         NodeID = DataConverter.CLng(Request.QueryString["NodeID"]);
         this.ViewState["NodeID"] = NodeID.ToString();
-        string strChannelIDs = "";
-        if (NodeID > 0)
-        {
-            M_Node Nodexml = bNode.GetNodeXML(NodeID);
-            strChannelIDs = Nodexml.ContentModel;
-        }
     }
 
     public string GetName(string sid)

@@ -17,7 +17,6 @@ public partial class manage_Shop_BidManage_ShowBuyer : CustomerPageAction
     B_Product bll = new B_Product();
     protected int tempnodeid;
     public int  NodeID;
-    B_Node bNode = new B_Node();
     B_Model bmode = new B_Model();
     B_Auction Auction = new B_Auction();
     B_Admin badmin = new B_Admin();
@@ -42,12 +41,6 @@ public partial class manage_Shop_BidManage_ShowBuyer : CustomerPageAction
             tempnodeid = DataConverter.CLng(Request.QueryString["NodeID"]);
             NodeID = DataConverter.CLng(Request.QueryString["NodeID"]);
             ViewState["NodeID"] = NodeID.ToString();
-            string modelid = "";   //栏目模型
-            if (NodeID > 0)
-            {
-                M_Node nodeinfo = bNode.GetNodeXML(NodeID);
-                modelid = nodeinfo.ContentModel;
-            }
         }
         #endregion
         #region 显示商品名
